@@ -126,7 +126,7 @@ public class Select : MonoBehaviour
         {
             goor = true;
             assist.togglecheck();
-            Snum = MusicNumber;
+            Snum = a;
             Diffcult = 0;
             // The scene loads after 5 s. The character and title tweens scheduled below finish by
             // about 2.75 s, inside that window.
@@ -162,7 +162,7 @@ public class Select : MonoBehaviour
         {
             goor = true;
             assist.togglecheck();
-            Snum = MusicNumber;
+            Snum = a;
             Diffcult = 1;
             Invoke("Stagestart", 5f);
             audios[0].Play();
@@ -245,8 +245,9 @@ public class Select : MonoBehaviour
             detiel.SetActive(true);
         }
 
-        // The key here is i concatenated with "full", for example 3 gives "3full".
-        if (PlayerPrefs.GetInt((i + "full"), 0) == 1)
+        // The keys are those GameEnd writes: i, the difficulty, then "full", for example "30full"
+        // for easy and "31full" for hard.
+        if (PlayerPrefs.GetInt((i + "0full"), 0) == 1)
         {
             fullobj1.SetActive(true);
         }
@@ -255,9 +256,7 @@ public class Select : MonoBehaviour
             fullobj1.SetActive(false);
         }
 
-        // i + 1 is evaluated numerically before the string is concatenated, so i = 3 reads "4full"
-        // rather than "31full".
-        if (PlayerPrefs.GetInt((i + 1 + "full"), 0) == 1)
+        if (PlayerPrefs.GetInt((i + "1full"), 0) == 1)
         {
                 fullobj2.SetActive(true);
            

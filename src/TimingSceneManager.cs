@@ -120,8 +120,8 @@ public class TimingSceneManager : MonoBehaviour
         {
             time += Time.deltaTime;
             // A note is released half its travel time before the beat plus the 3 s lead-in. With
-            // criticaltime 1.5, beat 0 releases at 2.25 s. After 100 releases note1List is empty,
-            // so NoteIns throws.
+            // criticaltime 1.5, beat 0 releases at 2.25 s. NoteIns ends the run after the 100th
+            // note.
             if (time >= nexttimelist[0] + 3 - criticaltime / 2f)
             {
                 NoteIns();
@@ -151,6 +151,10 @@ public class TimingSceneManager : MonoBehaviour
     {
         note1List[0].SetActive(true);
         note1List.RemoveAt(0);
+        if (note1List.Count == 0)
+        {
+            gamenow = false;
+        }
     }
 
     public void Back2()

@@ -55,13 +55,15 @@ public static class Program
         while (!manager.result.activeSelf)
         {
             Engine.Frame();
-            foreach (var lane in lanes)
-            {
-                if (lane.AllList.Count == 0) continue;
-                var head = lane.AllList[0];
-                if (head.gameObject.activeSelf && !head.longnow && head.timer >= head.criticaltime / 2 + offset) lane.Tap();
-            }
+            foreach (var lane in lanes) TapLane(lane, offset);
         }
         Engine.Frame();
+    }
+
+    public static void TapLane(TapZone lane, float offset)
+    {
+        if (lane.AllList.Count == 0) return;
+        var head = lane.AllList[0];
+        if (head.gameObject.activeSelf && !head.longnow && head.timer >= head.criticaltime / 2 + offset) lane.Tap();
     }
 }

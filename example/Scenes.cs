@@ -58,7 +58,7 @@ public static class Scenes
         return new[] { Add<Move>("Panel1"), Add<Move>("Panel2") };
     }
 
-    static void BuildSelect()
+    public static void BuildSelect()
     {
         var select = Add<Select>("Select");
         select.database = Database;
@@ -95,7 +95,7 @@ public static class Scenes
         select.fullobj2 = Object("FullCombo2", false);
     }
 
-    static void BuildSampleScene()
+    public static void BuildSampleScene()
     {
         var manager = Add<Manager>("Manager");
         manager.database = Database;

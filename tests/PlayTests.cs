@@ -14,6 +14,7 @@ public class PlayTests : Host
         PlayerPrefs.SetFloat("offset", 0.5f);
         PlayerPrefs.SetInt("chara", 4);
         PlayerPrefs.SetInt("nose", 1);
+        (Resources.Load("Charts") as Entity_Sheet1).sheets[0].list[0].Offset = 0.25f;
         var manager = Stage(0, 0);
         Assert.Equal(10f, manager.Fullcount);
         Assert.Equal(100000, manager.Score);
@@ -29,7 +30,7 @@ public class PlayTests : Host
             Engine.Frame();
             foreach (var lane in Lanes(manager)) Program.TapLane(lane, 0f);
         }
-        Assert.Equal(start + 3.5f, Time.time, 1);
+        Assert.Equal(start + 3.75f, Time.time, 1);
 
         Program.Play(manager, 0f);
         Assert.Equal(10, manager.parfect);

@@ -4,7 +4,10 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Song 0 easy: L tap, hold; ML taps and a shake; MR shake, slide; R slide, tap. All but the note under test are hit perfectly.</summary>
+/// <summary>
+/// The rules on song 0 easy: L tap, hold; ML tap, tap, shake; MR shake, slide; R slide, tap. All
+/// but the note under test are hit perfectly.
+/// </summary>
 public class RuleTests : Host
 {
     [Theory]

@@ -125,15 +125,9 @@ namespace UnityEngine
             Engine.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
         }
 
-        public Coroutine StartCoroutine(IEnumerator routine) => StartCoroutine(routine, null);
-
         public Coroutine StartCoroutine(string methodName)
         {
-            return StartCoroutine((IEnumerator)Engine.Call(this, methodName, null), methodName);
-        }
-
-        Coroutine StartCoroutine(IEnumerator routine, string methodName)
-        {
+            var routine = (IEnumerator)Engine.Call(this, methodName, null);
             var coroutine = new Coroutine { owner = this, routine = routine, method = methodName };
             Engine.coroutines.Add(coroutine);
             Engine.Step(coroutine);

@@ -10,7 +10,7 @@ public static class Scenes
 {
     public static Entity_Sheet3 Database => Resources.Load("database") as Entity_Sheet3;
 
-    /// <summary>Registers every skin's note prefabs and the builders of the two scenes.</summary>
+    /// <summary>Registers every skin's note prefabs, its pop-up prefab and the builders of the two scenes.</summary>
     public static void Register()
     {
         for (int skin = 0; skin < Database.sheets[3].list.Count; skin++)
@@ -27,6 +27,7 @@ public static class Scenes
             var holdEnd = NotePrefab("Untagged");
             holdEnd.GetComponent<Note>().LongFinOR = true;
             Resources.Add("Hold/" + skin + "1", holdEnd);
+            Resources.Add("NoteSkin/" + skin, Object("NoteSkin"));
         }
         Engine.scenes["Select"] = BuildSelect;
         Engine.scenes["SampleScene"] = BuildSampleScene;

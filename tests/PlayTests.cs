@@ -115,6 +115,7 @@ public class PlayTests : Host
             Input.mouseDown = panel.activeSelf;
             Engine.Frame();
             brightest = Math.Max(brightest, titleimg.color.a);
+            Assert.False(panel.activeSelf && Lanes(manager).Any(lane => lane.AllList.Any(note => note.gameObject.activeSelf)));
             foreach (var lane in Lanes(manager)) Program.TapLane(lane, 0f);
         }
         Assert.Equal(1f, brightest);

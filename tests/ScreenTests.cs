@@ -166,13 +166,12 @@ public class ScreenTests : Host
         reward.Do2("New song");
         Assert.Equal("New song", reward.text2.text);
         Assert.Equal("RewardImage/music", reward.GetComponent<Image>().sprite.name);
-        Resources.Add("NoteSkin/1", Scenes.Object("SkinNote"));
         reward.Do3(1);
         Assert.Equal("新たなノーツスキンを入手！", reward.text.text);
         Engine.Run(1.1f);
-        Assert.Equal(0.25f, GameObject.Find("SkinNote(Clone)").transform.localScale.y, 3);
+        Assert.Equal(0.25f, GameObject.Find("NoteSkin(Clone)").transform.localScale.y, 3);
         Engine.Run(3f);
-        Assert.Null(GameObject.Find("SkinNote(Clone)"));
+        Assert.Null(GameObject.Find("NoteSkin(Clone)"));
     }
 
     [Fact]

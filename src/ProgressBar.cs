@@ -23,8 +23,8 @@ public class ProgressBar : MonoBehaviour
             // Speed is percent per second, so speed 20 fills 0 to 100 in 5 seconds.
             currentPercent += speed * Time.deltaTime;
         }
-        // If "currentPercent" is exactly 100%, or has reached 100% while "restart" is true, currentPercent restarts itself.
-        if (currentPercent == 100 || currentPercent >= 100 && restart)
+        // If "currentPercent" has reached 100% while "restart" is true, currentPercent restarts itself.
+        if (currentPercent >= 100 && restart)
         {
             currentPercent = 0;
         }

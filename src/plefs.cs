@@ -5,10 +5,11 @@ public class plefs : MonoBehaviour
     public InputField text;
     const string DelayKey = "Delay";
     /// <summary>
-    /// float.Parse throws on non-numeric text and reads the decimal separator of the current
-    /// culture.
+    /// Reads the decimal separator of the current culture; text that is not a number leaves Delay
+    /// as it is.
     /// </summary>
     public void prefset(){
-        PlayerPrefs.SetFloat(DelayKey,float.Parse(text.text));
+        if (float.TryParse(text.text, out float delay))
+            PlayerPrefs.SetFloat(DelayKey,delay);
     }
 }

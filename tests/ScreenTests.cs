@@ -258,6 +258,10 @@ public class ScreenTests : Host
         Assert.Equal("50%", bar.textPercent.GetComponent<Text>().text);
         Engine.Run(2.5f);
         Assert.InRange(bar.currentPercent, 0f, 5f);
+        bar.restart = false;
+        bar.currentPercent = 100;
+        Engine.Frame();
+        Assert.Equal("100%", bar.textPercent.GetComponent<Text>().text);
     }
 
     [Fact]

@@ -383,7 +383,7 @@ public class Manager : MonoBehaviour {
 
                 Fullcount = Notecount + Slidecount + LongCount;
                 // Same per-note score as the easy chart, taken here from the "Hard" chart.
-                Score = Mathf.CeilToInt((float)1000000/Fullcount);
+                Score = Mathf.CeilToInt(1000000/Fullcount);
 
             }
 
@@ -564,7 +564,7 @@ public class Manager : MonoBehaviour {
                         // Lane 1 (leftmost) spawns at x -0.75 and moves to x -9.6. It uses
                         // shine[3], Effect1-3 and tap zone L, and notevarue is 1. Lanes 2 to 4 use
                         // the same pattern with their own x, shine, effect and tap zone.
-                        var tn1 = Instantiate(TapNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var tn1 = Instantiate(TapNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                         tn1.transform.SetAsLastSibling();
                         var n3 = tn1.GetComponent<Note>();
                         n3.manager = gameObject.GetComponent<Manager>();
@@ -599,7 +599,7 @@ public class Manager : MonoBehaviour {
                     if(t1 == 2){
                         // The shake note (value 2) is built like a tap note. It is also given the
                         // main camera, and it shares the same lane queue as tap notes.
-                        var tn1 = Instantiate(ShakeNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var tn1 = Instantiate(ShakeNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                         tn1.transform.SetAsLastSibling();
                         var n3 = tn1.GetComponent<Note>();
                         n3.manager = gameObject.GetComponent<Manager>();
@@ -630,7 +630,7 @@ public class Manager : MonoBehaviour {
 
 
 
-                        var tn2 = Instantiate(TapNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var tn2 = Instantiate(TapNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var n4 = tn2.GetComponent<Note>();
                         tn2.transform.SetAsLastSibling();
                         n4.shine = shine[2];
@@ -656,7 +656,7 @@ public class Manager : MonoBehaviour {
 
                     }
                     if(t2 == 2){
-                        var tn2 = Instantiate(ShakeNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var tn2 = Instantiate(ShakeNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var n4 = tn2.GetComponent<Note>();
                         n4.da = this.da;
                         n4.skillnumber = skillnumber;
@@ -683,7 +683,7 @@ public class Manager : MonoBehaviour {
 
 
                     if(t3 == 1){
-                        var tn3 = Instantiate(TapNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var tn3 = Instantiate(TapNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var n5 = tn3.GetComponent<Note>();
                         n5.da = this.da;
                         n5.skillnumber = skillnumber;
@@ -710,7 +710,7 @@ public class Manager : MonoBehaviour {
 
                     }
                     if(t3 == 2){
-                        var tn3 = Instantiate(ShakeNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var tn3 = Instantiate(ShakeNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var n5 = tn3.GetComponent<Note>();
                         n5.da = this.da;
                         n5.noseor = nose;
@@ -737,7 +737,7 @@ public class Manager : MonoBehaviour {
 
 
                     if(t4 == 1){
-                        var tn4 = Instantiate(TapNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var tn4 = Instantiate(TapNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var n6 = tn4.GetComponent<Note>();
                         n6.da = this.da;
                         n6.noseor = nose;
@@ -762,7 +762,7 @@ public class Manager : MonoBehaviour {
 
                     }
                     if(t4 == 2){
-                        var tn4 = Instantiate(ShakeNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var tn4 = Instantiate(ShakeNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var n6 = tn4.GetComponent<Note>();
                         n6.shine = shine[0];
                         n6.noseor = nose;
@@ -795,7 +795,7 @@ public class Manager : MonoBehaviour {
                     if(s1 == 1){
                         // Slide notes get the slide audio source sa and sound Se2. Tap, shake and
                         // hold notes get da and Se1.
-                        var s11 = Instantiate(SlideNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var s11 = Instantiate(SlideNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var n31 = s11.GetComponent<Note>();
                         n31.shine = shine[3];
                         n31.noseor = nose;
@@ -819,7 +819,7 @@ public class Manager : MonoBehaviour {
                         slide1List.Add(s11);
                     }
                     if(s2 == 1){
-                        var s21 = Instantiate(SlideNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var s21 = Instantiate(SlideNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var n41 = s21.GetComponent<Note>();
                         n41.shine = shine[2];
                         n41.noseor = nose;
@@ -842,7 +842,7 @@ public class Manager : MonoBehaviour {
                         slide2List.Add(s21);
                     }
                     if(s3 == 1){
-                        var s31 = Instantiate(SlideNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var s31 = Instantiate(SlideNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var n51 = s31.GetComponent<Note>();
                         n51.shine = shine[1];
                         n51.noseor = nose;
@@ -866,7 +866,7 @@ public class Manager : MonoBehaviour {
                         slide3List.Add(s31);
                     }
                     if(s4 == 1){
-                        var s41 = Instantiate(SlideNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var s41 = Instantiate(SlideNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var n61 = s41.GetComponent<Note>();
                         n61.shine = shine[0];
                         n61.noseor = nose;
@@ -892,7 +892,7 @@ public class Manager : MonoBehaviour {
                     // A hold start goes into two lists. Long1List is the activation queue.
                     // Longfin1List holds starts that are still waiting for their matching end.
                     if(L1 == 1){
-                        var l11 = Instantiate(LongNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var l11 = Instantiate(LongNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var l21 = l11.GetComponent<Note>();
                         l21.da = this.da;
                         l21.noseor = nose;
@@ -924,7 +924,7 @@ public class Manager : MonoBehaviour {
                         // note is given the other's object and collider, and then that start is
                         // removed from the waiting list. If the chart has an end with no start
                         // before it in this lane, Longfin1List[0] will throw.
-                        var l21 = Instantiate(LongNoteFin,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var l21 = Instantiate(LongNoteFin,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var l31 = l21.GetComponent<Note>();
                         l31.shine = shine[3];
                         l31.noseor = nose;
@@ -958,7 +958,7 @@ public class Manager : MonoBehaviour {
                     }
 
                     if(L2 == 1){
-                        var l12 = Instantiate(LongNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var l12 = Instantiate(LongNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var l22 = l12.GetComponent<Note>();
                         l22.shine = shine[2];
                         l22.noseor = nose;
@@ -983,7 +983,7 @@ public class Manager : MonoBehaviour {
                         Longfin2List.Add(l12);
                     }
                     if(L2 == 2){
-                        var l22 = Instantiate(LongNoteFin,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var l22 = Instantiate(LongNoteFin,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var l32 = l22.GetComponent<Note>();
                         l32.shine = shine[2];
                         l32.noseor = nose;
@@ -1020,7 +1020,7 @@ public class Manager : MonoBehaviour {
 
                     }
                     if(L3 == 1){
-                        var l13 = Instantiate(LongNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var l13 = Instantiate(LongNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var l23 = l13.GetComponent<Note>();
                         l23.soundId1 = Se1;
                         l23.noseor = nose;
@@ -1046,7 +1046,7 @@ public class Manager : MonoBehaviour {
                     }
                     if(L3 == 2){
 
-                        var l23 = Instantiate(LongNoteFin,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var l23 = Instantiate(LongNoteFin,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var l33 = l23.GetComponent<Note>();
                         l33.noseor = nose;
                         l33.skillnumber = skillnumber;
@@ -1080,7 +1080,7 @@ public class Manager : MonoBehaviour {
 
                     }
                     if(L4 == 1){
-                        var l14 = Instantiate(LongNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var l14 = Instantiate(LongNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var l24 = l14.GetComponent<Note>();
                         l14.transform.SetAsLastSibling();
                         l24.noseor = nose;
@@ -1106,7 +1106,7 @@ public class Manager : MonoBehaviour {
                     }
                     if(L4 == 2){
 
-                        var l24 = Instantiate(LongNoteFin,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var l24 = Instantiate(LongNoteFin,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var l34 = l24.GetComponent<Note>();
                         l34.soundId1 = Se1;
                         l34.da = this.da;
@@ -1289,7 +1289,7 @@ public class Manager : MonoBehaviour {
 
 
 
-                        var tn1 = Instantiate(TapNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var tn1 = Instantiate(TapNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                         tn1.transform.SetAsLastSibling();
                         var n3 = tn1.GetComponent<Note>();
                         n3.manager =gameObject.GetComponent<Manager>();
@@ -1315,7 +1315,7 @@ public class Manager : MonoBehaviour {
 
                     }
                     if(t1 == 2){
-                        var tn1 = Instantiate(ShakeNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var tn1 = Instantiate(ShakeNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                         tn1.transform.SetAsLastSibling();
                         var n3 = tn1.GetComponent<Note>();
                         n3.manager = gameObject.GetComponent<Manager>();
@@ -1345,7 +1345,7 @@ public class Manager : MonoBehaviour {
 
 
 
-                        var tn2 = Instantiate(TapNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var tn2 = Instantiate(TapNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var n4 = tn2.GetComponent<Note>();
                         tn2.transform.SetAsLastSibling();
                         n4.skillnumber = skillnumber;
@@ -1370,7 +1370,7 @@ public class Manager : MonoBehaviour {
 
                     }
                     if(t2 == 2){
-                        var tn2 = Instantiate(ShakeNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var tn2 = Instantiate(ShakeNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var n4 = tn2.GetComponent<Note>();
                         tn2.transform.SetAsLastSibling();
                         n4.skillnumber = skillnumber;
@@ -1397,7 +1397,7 @@ public class Manager : MonoBehaviour {
 
 
                     if(t3 == 1){
-                        var tn3 = Instantiate(TapNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var tn3 = Instantiate(TapNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var n5 = tn3.GetComponent<Note>();
                         tn3.transform.SetAsLastSibling();
                         n5.noseor = nose;
@@ -1423,7 +1423,7 @@ public class Manager : MonoBehaviour {
 
                     }
                     if(t3 == 2){
-                        var tn3 = Instantiate(ShakeNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var tn3 = Instantiate(ShakeNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var n5 = tn3.GetComponent<Note>();
                         n5.noseor = nose;
                         tn3.transform.SetAsLastSibling();
@@ -1450,7 +1450,7 @@ public class Manager : MonoBehaviour {
 
 
                     if(t4 == 1){
-                        var tn4 = Instantiate(TapNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var tn4 = Instantiate(TapNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var n6 = tn4.GetComponent<Note>();
                         n6.da = this.da;
                         n6.noseor = nose;
@@ -1475,7 +1475,7 @@ public class Manager : MonoBehaviour {
 
                     }
                     if(t4 == 2){
-                        var tn4 = Instantiate(ShakeNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var tn4 = Instantiate(ShakeNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var n6 = tn4.GetComponent<Note>();
                         n6.da = this.da;
                         n6.noseor = nose;
@@ -1506,7 +1506,7 @@ public class Manager : MonoBehaviour {
 
 
                     if(s1 == 1){
-                        var s11 = Instantiate(SlideNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var s11 = Instantiate(SlideNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var n31 = s11.GetComponent<Note>();
                         n31.sa = this.sa;
                         n31.noseor = nose;
@@ -1530,7 +1530,7 @@ public class Manager : MonoBehaviour {
                         slide1List.Add(s11);
                     }
                     if(s2 == 1){
-                        var s21 = Instantiate(SlideNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var s21 = Instantiate(SlideNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var n41 = s21.GetComponent<Note>();
                         n41.noseor = nose;
                         n41.sa = this.sa;
@@ -1553,7 +1553,7 @@ public class Manager : MonoBehaviour {
                         slide2List.Add(s21);
                     }
                     if(s3 == 1){
-                        var s31 = Instantiate(SlideNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var s31 = Instantiate(SlideNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var n51 = s31.GetComponent<Note>();
                         n51.sa = this.sa;
                         n51.skillnumber = skillnumber;
@@ -1577,7 +1577,7 @@ public class Manager : MonoBehaviour {
                         slide3List.Add(s31);
                     }
                     if(s4 == 1){
-                        var s41 = Instantiate(SlideNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var s41 = Instantiate(SlideNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var n61 = s41.GetComponent<Note>();
                         n61.sa = this.sa;
                         n61.noseor = nose;
@@ -1602,7 +1602,7 @@ public class Manager : MonoBehaviour {
                     }
 
                     if(L1 == 1){
-                        var l11 = Instantiate(LongNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var l11 = Instantiate(LongNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var l21 = l11.GetComponent<Note>();
                         l21.manager = gameObject.GetComponent<Manager>();
                         l21.shine = shine[3];
@@ -1628,7 +1628,7 @@ public class Manager : MonoBehaviour {
 
                     }
                     if(L1 == 2){
-                        var l21 = Instantiate(LongNoteFin,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var l21 = Instantiate(LongNoteFin,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var l31 = l21.GetComponent<Note>();
                         l31.shine = shine[3];
                         l31.da = this.da;
@@ -1660,7 +1660,7 @@ public class Manager : MonoBehaviour {
                     }
 
                     if(L2 == 1){
-                        var l12 = Instantiate(LongNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var l12 = Instantiate(LongNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var l22 = l12.GetComponent<Note>();
                         l22.shine = shine[2];
                         l22.skillnumber = skillnumber;
@@ -1685,7 +1685,7 @@ public class Manager : MonoBehaviour {
                         Longfin2List.Add(l12);
                     }
                     if(L2 == 2){
-                        var l22 = Instantiate(LongNoteFin,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var l22 = Instantiate(LongNoteFin,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var l32 = l22.GetComponent<Note>();
                         l32.shine = shine[2];
                         l32.skillnumber = skillnumber;
@@ -1718,7 +1718,7 @@ public class Manager : MonoBehaviour {
 
                     }
                     if(L3 == 1){
-                        var l13 = Instantiate(LongNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var l13 = Instantiate(LongNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var l23 = l13.GetComponent<Note>();
                         l23.soundId1 = Se1;
                         l23.noseor = nose;
@@ -1744,7 +1744,7 @@ public class Manager : MonoBehaviour {
                     }
                     if(L3 == 2){
 
-                        var l23 = Instantiate(LongNoteFin,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var l23 = Instantiate(LongNoteFin,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var l33 = l23.GetComponent<Note>();
                         l33.soundId1 = Se1;
                         l33.noseor = nose;
@@ -1774,7 +1774,7 @@ public class Manager : MonoBehaviour {
 
                     }
                     if(L4 == 1){
-                        var l14 = Instantiate(LongNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var l14 = Instantiate(LongNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var l24 = l14.GetComponent<Note>();
                         l24.da = this.da;
                         l14.transform.SetAsLastSibling();
@@ -1800,7 +1800,7 @@ public class Manager : MonoBehaviour {
                     }
                     if(L4 == 2){
 
-                        var l24 = Instantiate(LongNoteFin,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                        var l24 = Instantiate(LongNoteFin,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                         var l34 = l24.GetComponent<Note>();
                         l34.da = this.da;
                         l34.soundId1 = Se1;
@@ -2754,7 +2754,7 @@ public class Manager : MonoBehaviour {
 
 
 
-                var tn1 = Instantiate(TapNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                var tn1 = Instantiate(TapNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                 tn1.transform.SetAsLastSibling();
                 var n3 = tn1.GetComponent<Note>();
                 n3.manager = gameObject.GetComponent<Manager>();
@@ -2780,7 +2780,7 @@ public class Manager : MonoBehaviour {
 
             }
             if(t1 == 2){
-                var tn1 = Instantiate(ShakeNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                var tn1 = Instantiate(ShakeNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                 tn1.transform.SetAsLastSibling();
                 var n3 = tn1.GetComponent<Note>();
                 n3.manager = gameObject.GetComponent<Manager>();
@@ -2811,7 +2811,7 @@ public class Manager : MonoBehaviour {
 
 
 
-                var tn2 = Instantiate(TapNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                var tn2 = Instantiate(TapNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                 var n4 = tn2.GetComponent<Note>();
                 tn2.transform.SetAsLastSibling();
                 n4.shine = shine[2];
@@ -2837,7 +2837,7 @@ public class Manager : MonoBehaviour {
 
             }
             if(t2 == 2){
-                var tn2 = Instantiate(ShakeNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                var tn2 = Instantiate(ShakeNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                 var n4 = tn2.GetComponent<Note>();
                 n4.da = this.da;
                 n4.skillnumber = skillnumber;
@@ -2864,7 +2864,7 @@ public class Manager : MonoBehaviour {
 
 
             if(t3 == 1){
-                var tn3 = Instantiate(TapNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                var tn3 = Instantiate(TapNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                 var n5 = tn3.GetComponent<Note>();
                 n5.da = this.da;
                 n5.skillnumber = skillnumber;
@@ -2890,7 +2890,7 @@ public class Manager : MonoBehaviour {
 
             }
             if(t3 == 2){
-                var tn3 = Instantiate(ShakeNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                var tn3 = Instantiate(ShakeNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                 var n5 = tn3.GetComponent<Note>();
                 n5.da = this.da;
                 n5.noseor = nose;
@@ -2917,7 +2917,7 @@ public class Manager : MonoBehaviour {
 
 
             if(t4 == 1){
-                var tn4 = Instantiate(TapNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                var tn4 = Instantiate(TapNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                 var n6 = tn4.GetComponent<Note>();
                 n6.da = this.da;
                 n6.noseor = nose;
@@ -2942,7 +2942,7 @@ public class Manager : MonoBehaviour {
 
             }
             if(t4 == 2){
-                var tn4 = Instantiate(ShakeNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                var tn4 = Instantiate(ShakeNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                 var n6 = tn4.GetComponent<Note>();
                 n6.shine = shine[0];
                 n6.noseor = nose;
@@ -2970,7 +2970,7 @@ public class Manager : MonoBehaviour {
 
 
             if(s1 == 1){
-                var s11 = Instantiate(SlideNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                var s11 = Instantiate(SlideNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                 var n31 = s11.GetComponent<Note>();
                 n31.shine = shine[3];
                 n31.noseor = nose;
@@ -2994,7 +2994,7 @@ public class Manager : MonoBehaviour {
                 slide1List.Add(s11);
             }
             if(s2 == 1){
-                var s21 = Instantiate(SlideNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                var s21 = Instantiate(SlideNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                 var n41 = s21.GetComponent<Note>();
                 n41.shine = shine[2];
                 n41.noseor = nose;
@@ -3017,7 +3017,7 @@ public class Manager : MonoBehaviour {
                 slide2List.Add(s21);
             }
             if(s3 == 1){
-                var s31 = Instantiate(SlideNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                var s31 = Instantiate(SlideNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                 var n51 = s31.GetComponent<Note>();
                 n51.shine = shine[1];
                 n51.noseor = nose;
@@ -3041,7 +3041,7 @@ public class Manager : MonoBehaviour {
                 slide3List.Add(s31);
             }
             if(s4 == 1){
-                var s41 = Instantiate(SlideNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                var s41 = Instantiate(SlideNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                 var n61 = s41.GetComponent<Note>();
                 n61.shine = shine[0];
                 n61.noseor = nose;
@@ -3065,7 +3065,7 @@ public class Manager : MonoBehaviour {
             }
 
             if(L1 == 1){
-                var l11 = Instantiate(LongNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                var l11 = Instantiate(LongNote,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                 var l21 = l11.GetComponent<Note>();
                 l21.da = this.da;
                 l21.noseor = nose;
@@ -3091,7 +3091,7 @@ public class Manager : MonoBehaviour {
 
             }
             if(L1 == 2){
-                var l21 = Instantiate(LongNoteFin,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                var l21 = Instantiate(LongNoteFin,new Vector3(-0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                 var l31 = l21.GetComponent<Note>();
                 l31.shine = shine[3];
                 l31.noseor = nose;
@@ -3123,7 +3123,7 @@ public class Manager : MonoBehaviour {
             }
 
             if(L2 == 1){
-                var l12 = Instantiate(LongNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                var l12 = Instantiate(LongNote,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                 var l22 = l12.GetComponent<Note>();
                 l22.shine = shine[2];
                 l22.noseor = nose;
@@ -3148,7 +3148,7 @@ public class Manager : MonoBehaviour {
                 Longfin2List.Add(l12);
             }
             if(L2 == 2){
-                var l22 = Instantiate(LongNoteFin,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                var l22 = Instantiate(LongNoteFin,new Vector3(-0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                 var l32 = l22.GetComponent<Note>();
                 l32.shine = shine[2];
                 l32.noseor = nose;
@@ -3183,7 +3183,7 @@ public class Manager : MonoBehaviour {
 
             }
             if(L3 == 1){
-                var l13 = Instantiate(LongNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                var l13 = Instantiate(LongNote,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                 var l23 = l13.GetComponent<Note>();
                 l23.soundId1 = Se1;
                 l23.noseor = nose;
@@ -3209,7 +3209,7 @@ public class Manager : MonoBehaviour {
             }
             if(L3 == 2){
 
-                var l23 = Instantiate(LongNoteFin,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                var l23 = Instantiate(LongNoteFin,new Vector3(0.25f, 5.0f, 0.0f),TapNote.transform.rotation);
                 var l33 = l23.GetComponent<Note>();
                 l33.noseor = nose;
                 l33.skillnumber = skillnumber;
@@ -3240,7 +3240,7 @@ public class Manager : MonoBehaviour {
 
             }
             if(L4 == 1){
-                var l14 = Instantiate(LongNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                var l14 = Instantiate(LongNote,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                 var l24 = l14.GetComponent<Note>();
                 l14.transform.SetAsLastSibling();
                 l24.noseor = nose;
@@ -3266,7 +3266,7 @@ public class Manager : MonoBehaviour {
             }
             if(L4 == 2){
 
-                var l24 = Instantiate(LongNoteFin,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation) as GameObject;
+                var l24 = Instantiate(LongNoteFin,new Vector3(0.75f, 5.0f, 0.0f),TapNote.transform.rotation);
                 var l34 = l24.GetComponent<Note>();
                 l34.soundId1 = Se1;
                 l34.da = this.da;

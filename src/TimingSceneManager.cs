@@ -95,7 +95,7 @@ public class TimingSceneManager : MonoBehaviour
                 GameObject prefab;
                 // Each note's tween starts immediately. NoteIns only activates the next note in
                 // the list and does not restart its motion.
-                prefab = Instantiate(TapNote, new Vector3(-0.75f, 5, 0), TapNote.transform.rotation) as GameObject;
+                prefab = Instantiate(TapNote, new Vector3(-0.75f, 5, 0), TapNote.transform.rotation);
                 prefab.transform.SetAsLastSibling();
                 Note note = prefab.GetComponent<Note>();
                 note.notevarue = 1;

@@ -72,7 +72,7 @@ public class Manager : MonoBehaviour {
 
 
     /// <summary>キータイミングの難易度調整用キー </summary>
-    private const string DelayKey = "offset";
+    private const string offsetKey = "offset";
     private const string criticalKey = "Critical";
 
     public Entity_Sheet3 database;
@@ -444,7 +444,7 @@ public class Manager : MonoBehaviour {
                 // The music starts 3 seconds in, shifted by the player's saved offset and the
                 // chart's own Offset from row 0. Update's spawn times assume this same 3-second
                 // lead.
-                Invoke("MusicStart", 3.0f + PlayerPrefs.GetFloat(DelayKey,0.0f) + Charts.sheets[sheetnumber].list[0].Offset);
+                Invoke("MusicStart", 3.0f + PlayerPrefs.GetFloat(offsetKey,0.0f) + Charts.sheets[sheetnumber].list[0].Offset);
                 gamenow = true;
                 // Caps the render height at 1024 and keeps the aspect ratio. For example,
                 // 2048x1536 gives a scale of 0.667 and a resolution of 1365x1024. Screens 1024
@@ -459,8 +459,7 @@ public class Manager : MonoBehaviour {
                 audioSource = gameObject.AddComponent<AudioSource>();
                 // Row 0 of the chart holds the song's Name, BPM and Offset. The clip is loaded
                 // from "Sound/" + Name.
-                string helloWorld = Charts.sheets[sheetnumber].list[0].Name;
-                audioSource.clip = Resources.Load("Sound/" + helloWorld.ToString()) as AudioClip;
+                audioSource.clip = Resources.Load("Sound/" + Charts.sheets[sheetnumber].list[0].Name) as AudioClip;
 
                 BPM = Charts.sheets[sheetnumber].list[0].BPM;
                 // Seconds per beat. For example, 120 BPM gives 0.5 s.
@@ -1173,20 +1172,18 @@ public class Manager : MonoBehaviour {
                 LF4 = 0;
 
 
-                // The hard branch reads the skin with the literal "skin", which is the same string
-                // held in skinkey.
-                TapNote = Resources.Load("Note/" + PlayerPrefs.GetInt("skin",0), typeof(GameObject)) as GameObject;
-                SlideNote = Resources.Load("Slide/" + PlayerPrefs.GetInt("skin",0), typeof(GameObject)) as GameObject;
-                ShakeNote = Resources.Load("Shake/" + PlayerPrefs.GetInt("skin",0), typeof(GameObject)) as GameObject;
-                LongNote = Resources.Load("Hold/" + PlayerPrefs.GetInt("skin",0) + "0", typeof(GameObject)) as GameObject;
-                LongNoteFin = Resources.Load("Hold/" + PlayerPrefs.GetInt("skin",0) + "1", typeof(GameObject)) as GameObject;
+                TapNote = Resources.Load("Note/" + PlayerPrefs.GetInt(skinkey,0), typeof(GameObject)) as GameObject;
+                SlideNote = Resources.Load("Slide/" + PlayerPrefs.GetInt(skinkey,0), typeof(GameObject)) as GameObject;
+                ShakeNote = Resources.Load("Shake/" + PlayerPrefs.GetInt(skinkey,0), typeof(GameObject)) as GameObject;
+                LongNote = Resources.Load("Hold/" + PlayerPrefs.GetInt(skinkey,0) + "0", typeof(GameObject)) as GameObject;
+                LongNoteFin = Resources.Load("Hold/" + PlayerPrefs.GetInt(skinkey,0) + "1", typeof(GameObject)) as GameObject;
 
 
 
 
                 // The hard chart's row 0 supplies the offset, song name and BPM, just as in the
                 // easy branch.
-                Invoke("MusicStart", 3.0f + PlayerPrefs.GetFloat(DelayKey,0.0f) + Charts2.sheets[sheetnumber].list[0].Offset);
+                Invoke("MusicStart", 3.0f + PlayerPrefs.GetFloat(offsetKey,0.0f) + Charts2.sheets[sheetnumber].list[0].Offset);
                 gamenow = true;
                 float scale = 1024.0f / Screen.height;
                 if (scale > 1.0f) scale = 1.0f;
@@ -1196,8 +1193,7 @@ public class Manager : MonoBehaviour {
                 i = 0;
 
                 audioSource = gameObject.AddComponent<AudioSource>();
-                string helloWorld = Charts2.sheets[sheetnumber].list[0].Name;
-                audioSource.clip = Resources.Load("Sound/" + helloWorld.ToString()) as AudioClip;
+                audioSource.clip = Resources.Load("Sound/" + Charts2.sheets[sheetnumber].list[0].Name) as AudioClip;
 
                 BPM = Charts2.sheets[sheetnumber].list[0].BPM;
                 ippaku = 60f/BPM;
@@ -2649,7 +2645,7 @@ public class Manager : MonoBehaviour {
 
         // The tutorial adds no chart offset, only the player's saved offset on top of the 3-second
         // lead.
-        Invoke("MusicStart", 3.0f + PlayerPrefs.GetFloat(DelayKey,0.0f) );
+        Invoke("MusicStart", 3.0f + PlayerPrefs.GetFloat(offsetKey,0.0f) );
 
         i = 0;
 

@@ -10,7 +10,7 @@ public class Speedsetting : MonoBehaviour
     /// The "Critical" key holds note speed, which is read elsewhere as criticaltime. It defaults to
     /// 1.5 and is clamped to the range 0.5–3.0 in 0.05 steps.
     /// </summary>
-    private const string DelayKey = "Critical";
+    private const string criticalKey = "Critical";
     /// <summary>
     /// The "offset" key holds the audio offset. It defaults to 0 and is clamped to the range −2 to
     /// 2 in 0.01 steps.
@@ -19,27 +19,27 @@ public class Speedsetting : MonoBehaviour
 
     private void Start()
     {
-        text.text = PlayerPrefs.GetFloat(DelayKey, 1.5f).ToString();
+        text.text = PlayerPrefs.GetFloat(criticalKey, 1.5f).ToString();
         text2.text = PlayerPrefs.GetFloat(offsetKey, 0.0f).ToString();
     }
     public void Up()
     {
         // The value is clamped before it is stored, so repeated taps stop at the bounds. For
         // example, 2.98 + 0.05 gives 3.00.
-        PlayerPrefs.SetFloat(DelayKey, Mathf.Clamp(PlayerPrefs.GetFloat(DelayKey, 1.5f) + 0.05f, 0.5f, 3.0f));
-        float f = PlayerPrefs.GetFloat(DelayKey, 1.5f);
+        PlayerPrefs.SetFloat(criticalKey, Mathf.Clamp(PlayerPrefs.GetFloat(criticalKey, 1.5f) + 0.05f, 0.5f, 3.0f));
+        float f = PlayerPrefs.GetFloat(criticalKey, 1.5f);
         text.text = f.ToString("f2");
     }
     public void Down()
     {
-        PlayerPrefs.SetFloat(DelayKey, Mathf.Clamp(PlayerPrefs.GetFloat(DelayKey, 1.5f) - 0.05f, 0.5f, 3.0f));
-        float f = PlayerPrefs.GetFloat(DelayKey, 1.5f);
+        PlayerPrefs.SetFloat(criticalKey, Mathf.Clamp(PlayerPrefs.GetFloat(criticalKey, 1.5f) - 0.05f, 0.5f, 3.0f));
+        float f = PlayerPrefs.GetFloat(criticalKey, 1.5f);
         text.text = f.ToString("f2");
     }
     public void zero()
     {
-        PlayerPrefs.SetFloat(DelayKey, 1.5f);
-        float f = PlayerPrefs.GetFloat(DelayKey, 1.5f);
+        PlayerPrefs.SetFloat(criticalKey, 1.5f);
+        float f = PlayerPrefs.GetFloat(criticalKey, 1.5f);
         text.text = f.ToString("f2");
     }
 

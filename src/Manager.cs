@@ -156,111 +156,111 @@ public class Manager : MonoBehaviour {
                 // chart. The 810 row is read but not counted. The loops rely on t1..L4 still
                 // holding their default 0 when Awake runs; Start sets them back to 0 before it
                 // reuses them.
-                int q = 0;
+                int tap1Row = 0;
                 while(t1 != 810){
-                    t1 = Charts.sheets[sheetnumber].list[q].Tap1;
+                    t1 = Charts.sheets[sheetnumber].list[tap1Row].Tap1;
                     // In tap columns both 1 (tap) and 2 (shake) count as notes.
                     if(t1 == 1 || t1 == 2)
                     {
                         Notecount++;
                     }
-                    q++;
+                    tap1Row++;
                 }
-                int w = 0;
+                int tap2Row = 0;
                 while(t2 != 810){
-                    t2 = Charts.sheets[sheetnumber].list[w].Tap2;
+                    t2 = Charts.sheets[sheetnumber].list[tap2Row].Tap2;
                     if(t2 == 1 || t2 == 2)
                     {
                         Notecount++;
                     }
-                    w++;
+                    tap2Row++;
                 }
-                int e = 0;
+                int tap3Row = 0;
                 while(t3 != 810){
-                    t3 = Charts.sheets[sheetnumber].list[e].Tap3;
+                    t3 = Charts.sheets[sheetnumber].list[tap3Row].Tap3;
                     if(t3 == 1 || t3 == 2)
                     {
                         Notecount++;
                     }
-                    e++;
+                    tap3Row++;
 
                 }
-                int r = 0;
+                int tap4Row = 0;
                 while(t4 != 810){
-                    t4 = Charts.sheets[sheetnumber].list[r].Tap4;
+                    t4 = Charts.sheets[sheetnumber].list[tap4Row].Tap4;
                     if(t4 == 1 || t4 == 2)
                     {
                         Notecount++;
                     }
-                    r++;
+                    tap4Row++;
                 }
-                int a = 0;
+                int slide1Row = 0;
                 while(s1 != 810) {
-                    s1 = Charts.sheets[sheetnumber].list[a].Slide1;
+                    s1 = Charts.sheets[sheetnumber].list[slide1Row].Slide1;
                     // In slide columns only 1 is a note.
                     if(s1 == 1){
                         Slidecount++;
                     }
-                    a++;
+                    slide1Row++;
 
                 }
-                int t = 0;
+                int slide2Row = 0;
                 while(s2 != 810) {
-                    s2 = Charts.sheets[sheetnumber].list[t].Slide2;
+                    s2 = Charts.sheets[sheetnumber].list[slide2Row].Slide2;
                     if(s2 == 1){
                         Slidecount++;
                     }
-                    t++;
+                    slide2Row++;
                 }
-                int u = 0;
+                int slide3Row = 0;
                 while(s3 != 810) {
-                    s3 = Charts.sheets[sheetnumber].list[u].Slide3;
+                    s3 = Charts.sheets[sheetnumber].list[slide3Row].Slide3;
                     if(s3 == 1){
                         Slidecount++;
                     }
-                    u++;
+                    slide3Row++;
                 }
-                int asd = 0;
+                int slide4Row = 0;
                 while(s4 != 810) {
-                    s4 = Charts.sheets[sheetnumber].list[asd].Slide4;
+                    s4 = Charts.sheets[sheetnumber].list[slide4Row].Slide4;
                     if(s4 == 1){
                         Slidecount++;
                     }
-                    asd++;
+                    slide4Row++;
                 }
-                int z = 0;
+                int long1Row = 0;
                 while(L1 != 810){
-                    L1 = Charts.sheets[sheetnumber].list[z].Long1;
+                    L1 = Charts.sheets[sheetnumber].list[long1Row].Long1;
                     // In hold columns, 1 (start) and 2 (end) each count as a separate note, so one
                     // hold adds 2 to the total.
                     if(L1 == 1 || L1 == 2){
                         LongCount++;
                     }
-                    z++;
+                    long1Row++;
                 }
-                int x = 0;
+                int long2Row = 0;
                 while(L2 != 810){
-                    L2 = Charts.sheets[sheetnumber].list[x].Long2;
+                    L2 = Charts.sheets[sheetnumber].list[long2Row].Long2;
                     if(L2 == 1 || L2 == 2){
                         LongCount++;
                     }
-                    x++;
+                    long2Row++;
                 }
-                int c = 0;
+                int long3Row = 0;
                 while(L3 != 810){
-                    L3 = Charts.sheets[sheetnumber].list[c].Long3;
+                    L3 = Charts.sheets[sheetnumber].list[long3Row].Long3;
                     if(L3 == 1 || L3 == 2){
                         LongCount++;
                     }
-                    c++;
+                    long3Row++;
                 }
-                int asdf = 0;
+                int long4Row = 0;
                 while(L4 != 810){
-                    L4 = Charts.sheets[sheetnumber].list[asdf].Long4;
+                    L4 = Charts.sheets[sheetnumber].list[long4Row].Long4;
                     if(L4 == 1 || L4 == 2){
                         LongCount++;
                     }
-                    asdf++;
+                    long4Row++;
                 }
 
                 // The total number of judged notes. GameEnd compares it with perfect + great to
@@ -278,107 +278,107 @@ public class Manager : MonoBehaviour {
                 Charts2 = Resources.Load("Hard") as Entity_Sheet2;
 
 
-                int q = 0;
+                int tap1Row = 0;
                 while(t1 != 810){
-                    t1 = Charts2.sheets[sheetnumber].list[q].Tap1;
+                    t1 = Charts2.sheets[sheetnumber].list[tap1Row].Tap1;
                     if(t1 == 1 || t1 == 2)
                     {
                         Notecount++;
                     }
-                    q++;
+                    tap1Row++;
                 }
-                int w = 0;
+                int tap2Row = 0;
                 while(t2 != 810){
-                    t2 = Charts2.sheets[sheetnumber].list[w].Tap2;
+                    t2 = Charts2.sheets[sheetnumber].list[tap2Row].Tap2;
                     if(t2 == 1 || t2 == 2)
                     {
                         Notecount++;
                     }
-                    w++;
+                    tap2Row++;
                 }
-                int e = 0;
+                int tap3Row = 0;
                 while(t3 != 810){
-                    t3 = Charts2.sheets[sheetnumber].list[e].Tap3;
+                    t3 = Charts2.sheets[sheetnumber].list[tap3Row].Tap3;
                     if(t3 == 1 || t3 == 2)
                     {
                         Notecount++;
                     }
-                    e++;
+                    tap3Row++;
 
                 }
-                int r = 0;
+                int tap4Row = 0;
                 while(t4 != 810){
-                    t4 = Charts2.sheets[sheetnumber].list[r].Tap4;
+                    t4 = Charts2.sheets[sheetnumber].list[tap4Row].Tap4;
                     if(t4 == 1 || t4 == 2)
                     {
                         Notecount++;
                     }
-                    r++;
+                    tap4Row++;
                 }
-                int a = 0;
+                int slide1Row = 0;
                 while(s1 != 810) {
-                    s1 = Charts2.sheets[sheetnumber].list[a].Slide1;
+                    s1 = Charts2.sheets[sheetnumber].list[slide1Row].Slide1;
                     if(s1 == 1){
                         Slidecount++;
                     }
-                    a++;
+                    slide1Row++;
 
                 }
-                int t = 0;
+                int slide2Row = 0;
                 while(s2 != 810) {
-                    s2 = Charts2.sheets[sheetnumber].list[t].Slide2;
+                    s2 = Charts2.sheets[sheetnumber].list[slide2Row].Slide2;
                     if(s2 == 1){
                         Slidecount++;
                     }
-                    t++;
+                    slide2Row++;
                 }
-                int u = 0;
+                int slide3Row = 0;
                 while(s3 != 810) {
-                    s3 = Charts2.sheets[sheetnumber].list[u].Slide3;
+                    s3 = Charts2.sheets[sheetnumber].list[slide3Row].Slide3;
                     if(s3 == 1){
                         Slidecount++;
                     }
-                    u++;
+                    slide3Row++;
                 }
-                int asd = 0;
+                int slide4Row = 0;
                 while(s4 != 810) {
-                    s4 = Charts2.sheets[sheetnumber].list[asd].Slide4;
+                    s4 = Charts2.sheets[sheetnumber].list[slide4Row].Slide4;
                     if(s4 == 1){
                         Slidecount++;
                     }
-                    asd++;
+                    slide4Row++;
                 }
-                int z = 0;
+                int long1Row = 0;
                 while(L1 != 810){
-                    L1 = Charts2.sheets[sheetnumber].list[z].Long1;
+                    L1 = Charts2.sheets[sheetnumber].list[long1Row].Long1;
                     if(L1 == 1 || L1 == 2){
                         LongCount++;
                     }
-                    z++;
+                    long1Row++;
                 }
-                int x = 0;
+                int long2Row = 0;
                 while(L2 != 810){
-                    L2 = Charts2.sheets[sheetnumber].list[x].Long2;
+                    L2 = Charts2.sheets[sheetnumber].list[long2Row].Long2;
                     if(L2 == 1 || L2 == 2){
                         LongCount++;
                     }
-                    x++;
+                    long2Row++;
                 }
-                int c = 0;
+                int long3Row = 0;
                 while(L3 != 810){
-                    L3 = Charts2.sheets[sheetnumber].list[c].Long3;
+                    L3 = Charts2.sheets[sheetnumber].list[long3Row].Long3;
                     if(L3 == 1 || L3 == 2){
                         LongCount++;
                     }
-                    c++;
+                    long3Row++;
                 }
-                int asdf = 0;
+                int long4Row = 0;
                 while(L4 != 810){
-                    L4 = Charts2.sheets[sheetnumber].list[asdf].Long4;
+                    L4 = Charts2.sheets[sheetnumber].list[long4Row].Long4;
                     if(L4 == 1 || L4 == 2){
                         LongCount++;
                     }
-                    asdf++;
+                    long4Row++;
                 }
 
                 Fullcount = Notecount + Slidecount + LongCount;

@@ -141,8 +141,8 @@ public class Note : MonoBehaviour
         }
         if (Long)
         {
-            line.SetPosition(0, new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y, this.gameObject.transform.position.z));
-            line.SetPosition(1, new Vector3(LongFin.transform.position.x, LongFin.transform.position.y, LongFin.transform.position.z));
+            line.SetPosition(0, this.gameObject.transform.position);
+            line.SetPosition(1, LongFin.transform.position);
         }
         // A hold end completes itself as a perfect when its own timer reaches the hit moment. This
         // check does not depend on noteOR.
